@@ -14,7 +14,6 @@ namespace SpellCaster.Tests
 			Bitmap big = new Bitmap( 50, 46 );
 			big.SetPixel( 0, 0, Color.FromArgb( 10, 20, 30 ) );
 			big.SetPixel( 43, 43, Color.FromArgb( 40, 50, 60 ) );
-			big.SetPixel( 44, 43, Color.FromArgb( 70, 80, 90 ) );
 			MemoryStream stream = new MemoryStream();
 			IconList.WriteList( new Bitmap[] { big, new Bitmap( 44, 44 ) }, stream );
 
