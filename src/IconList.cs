@@ -19,8 +19,8 @@ namespace SpellCaster
 
         public static Bitmap[] ReadList(string path)
         {
-            Stream stream = File.OpenRead(path);
-            if (stream != null) return ReadList(stream);
+            using (Stream stream = File.OpenRead(path))
+                if (stream != null) return ReadList(stream);
             return null;
         }
         public static unsafe Bitmap[] ReadList(Stream stream)

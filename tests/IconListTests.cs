@@ -39,6 +39,9 @@ namespace SpellCaster.Tests
 			string path = Path.GetTempFileName();
 			IconList.WriteList( read, File.Create( path ) );
 			Bitmap[] again = IconList.ReadList( path );
+			File.WriteAllBytes( path, new byte[] { 1, 0, 0, 0, 30 } );
+			Assert.Throws<EndOfStreamException>( () => IconList.ReadList( path ) );
+			File.Open( path, FileMode.Open, FileAccess.ReadWrite, FileShare.None ).Close();
 			File.Delete( path );
 			for ( int y = 0; y < 44; y++ )
 				for ( int x = 0; x < 44; x++ )
