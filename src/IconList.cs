@@ -13,7 +13,7 @@ namespace SpellCaster
         public Bitmap GetIcon(int index)
         {
             // Returns a copy so callers can dispose or edit it without touching the stored icon.
-            if (index < m_List.Length) return new Bitmap((Image)m_List[index]);
+            if (index < m_List.Length) return new Bitmap(m_List[index]);
             else return null;
         }
 
