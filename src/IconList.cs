@@ -28,9 +28,9 @@ namespace SpellCaster
             BinaryReader reader = new BinaryReader(stream);
             // File layout is a 32-bit little-endian count, then for each icon 44 * 44 * 3 = 5808
             // bytes.
-            int c = reader.ReadInt32();
-            Bitmap[] images = new Bitmap[c];
-            for (int i = 0; i < c; i++)
+            int count = reader.ReadInt32();
+            Bitmap[] images = new Bitmap[count];
+            for (int i = 0; i < count; i++)
             {
                 Bitmap img = new Bitmap(44, 44, PixelFormat.Format24bppRgb);
                 BitmapData data = img.LockBits(new Rectangle(0, 0, 44, 44),
